@@ -197,6 +197,7 @@ namespace _5DtoRGBbatch
                     p.Close();
                 }
             }
+            Array.Clear(_processes, 0, _processes.Length);
             _cancel = false;
         }
 

@@ -50,16 +50,17 @@ namespace _5DtoRGBbatch.Tests
         }
 
         [Fact]
-        public void CancelKillsTheConverterAndSkipsFinished()
+        public void CancelKillsTheConverterAndTheBatchCanRunAgain()
         {
             string tool = WriteTool("i=0; while [ $i -lt 300 ]; do echo \"$1\" | tee -a \"$0.log\"; sleep 0.1; i=$((i+1)); done");
             Current.Default.FiveToRGBPath = tool;
             Current.Default.Multihreading = 1;
             ManualResetEventSlim firstLine = new ManualResetEventSlim();
+            List<string> lines = new List<string>();
             int finished = 0;
 
             MultiRun run = new MultiRun(new[] { "one.MOV", "two.MOV" });
-            run.ProcessOutput += (sender, a) => firstLine.Set();
+            run.ProcessOutput += (sender, a) => { lines.Add(a.Message); firstLine.Set(); };
             run.Finished += sender => finished++;
             Thread convert = new Thread(run.Convert);
             convert.Start();
@@ -72,6 +73,12 @@ namespace _5DtoRGBbatch.Tests
             long logged = new FileInfo(tool + ".log").Length;
             Thread.Sleep(500);
             Assert.Equal(logged, new FileInfo(tool + ".log").Length);
+
+            Current.Default.FiveToRGBPath = WriteTool("echo \"done $1\"");
+            run.Convert();
+            Assert.Contains("done one.MOV", lines);
+            Assert.Contains("done two.MOV", lines);
+            Assert.Equal(1, finished);
         }
     }
 }

@@ -52,7 +52,7 @@ namespace _5DtoRGBbatch.Tests
         [Fact]
         public void CancelKillsTheConverterAndTheBatchCanRunAgain()
         {
-            string tool = WriteTool("i=0; while [ $i -lt 300 ]; do echo \"$1\" | tee -a \"$0.log\"; sleep 0.1; i=$((i+1)); done");
+            string tool = WriteTool("i=0; while [ $i -lt 300 ]; do echo \"$1\" >> \"$0.log\"; echo \"$1\"; sleep 0.1; i=$((i+1)); done");
             Current.Default.FiveToRGBPath = tool;
             Current.Default.Multihreading = 1;
             ManualResetEventSlim firstLine = new ManualResetEventSlim();

@@ -146,6 +146,8 @@ namespace _5DtoRGBbatch
                 // slot's index.
                 if (p != null && p.HasExited)
                 {
+                    p.StandardOutput.Close();
+                    p.Close();
                     _processes[i] = null;
                     if (Progress != null) Progress(this, i);
                 }

@@ -18,12 +18,10 @@ namespace _5DtoRGBbatch
         public bool Cancel { 
             get 
             {
-                bool cancel = false;
                 lock (_obj)
                 {
-                    cancel = _cancel;
+                    return _cancel;
                 }
-                return cancel;
             }
             set
             {

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.Threading;
-using System.IO;
 
 namespace _5DtoRGBbatch
 {
@@ -87,8 +86,7 @@ namespace _5DtoRGBbatch
 
                 // Reads the first output line before the next file starts; this blocks until the
                 // tool writes a line or closes its output.
-                StreamReader sr = _processes[pIndex].StandardOutput;
-                SendProcessOutput(pIndex, sr.ReadLine());
+                SendProcessOutput(pIndex, _processes[pIndex].StandardOutput.ReadLine());
                 Thread.Sleep(cPROC_WAIT);
                 CloseEndedThreads();
             }
@@ -117,8 +115,7 @@ namespace _5DtoRGBbatch
                     if (!p.HasExited)
                     {
                         // Index i matches p because the foreach walks the array in slot order.
-                        StreamReader sr = _processes[i].StandardOutput;
-                        SendProcessOutput(i, sr.ReadLine());
+                        SendProcessOutput(i, p.StandardOutput.ReadLine());
                     }
                 }
                 i++;

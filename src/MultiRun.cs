@@ -12,19 +12,19 @@ namespace _5DtoRGBbatch
     public class MultiRun
     {
         /// <summary>
-        /// Guarded by _obj because Cancel is set from another thread while Convert polls it.
+        /// Guarded by _cancelLock because Cancel is set from another thread while Convert polls it.
         /// </summary>
         public bool Cancel { 
             get 
             {
-                lock (_obj)
+                lock (_cancelLock)
                 {
                     return _cancel;
                 }
             }
             set
             {
-                lock (_obj)
+                lock (_cancelLock)
                 {
                     _cancel = value;
                 }
@@ -35,7 +35,7 @@ namespace _5DtoRGBbatch
         private Process[] _processes;
         private string[] _files;
         
-        private Object _obj = new Object();
+        private Object _cancelLock = new Object();
         private bool _cancel = false;
 
         public MultiRun(string[] filesList)
